@@ -17,7 +17,7 @@ public class bulletStraight : MonoBehaviour
         vel = GameObject.Find("enemy spawn").GetComponent<enemySpawner>()
             .difficulty*4;
         // Caps speed at 25; difficulty 7 gives 28, clamped to 25.
-        if (vel >= 25.1f)
+        if (vel >= 25)
         {
             vel = 25;
         }
