@@ -126,7 +126,7 @@ public static class Program
             foreach (MemberInfo member in component.GetType().GetMembers())
             {
                 System.Type declaring = member.DeclaringType;
-                if (declaring == typeof(Component) || declaring == typeof(UnityEngine.Object) || declaring == typeof(MonoBehaviour) || declaring == typeof(object))
+                if (declaring == typeof(Component) || declaring == typeof(UnityEngine.Object))
                 {
                     continue;
                 }
@@ -134,7 +134,7 @@ public static class Program
                 {
                     Console.WriteLine("  " + component.GetType().Name + "." + field.Name + " = " + field.GetValue(component));
                 }
-                if (member is PropertyInfo property && property.GetIndexParameters().Length == 0)
+                if (member is PropertyInfo property)
                 {
                     Console.WriteLine("  " + component.GetType().Name + "." + property.Name + " = " + property.GetValue(component));
                 }

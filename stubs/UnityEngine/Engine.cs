@@ -67,12 +67,9 @@ namespace UnityEngine
                 Physics();
             }
             Tick("Update");
-            foreach (GameObject obj in Active())
+            foreach (MonoBehaviour script in Scripts())
             {
-                foreach (MonoBehaviour script in obj.GetComponents<MonoBehaviour>())
-                {
-                    RunCoroutines(script);
-                }
+                RunCoroutines(script);
             }
             foreach (GameObject obj in destroyed)
             {
@@ -97,19 +94,26 @@ namespace UnityEngine
             return list;
         }
 
-        static void Tick(string message)
+        static List<MonoBehaviour> Scripts()
         {
+            List<MonoBehaviour> scripts = new List<MonoBehaviour>();
             foreach (GameObject obj in Active())
             {
-                foreach (MonoBehaviour script in obj.GetComponents<MonoBehaviour>())
+                scripts.AddRange(obj.GetComponents<MonoBehaviour>());
+            }
+            return scripts;
+        }
+
+        static void Tick(string message)
+        {
+            foreach (MonoBehaviour script in Scripts())
+            {
+                if (!script.started)
                 {
-                    if (!script.started)
-                    {
-                        script.started = true;
-                        Send(script, "Start", null);
-                    }
-                    Send(script, message, null);
+                    script.started = true;
+                    Send(script, "Start", null);
                 }
+                Send(script, message, null);
             }
         }
 

@@ -283,7 +283,7 @@ namespace UnityEngine
         }
     }
 
-    public class Coroutine
+    internal class Coroutine
     {
         IEnumerator routine;
         internal double wake;
