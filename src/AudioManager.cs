@@ -35,11 +35,11 @@ public class AudioManager : MonoBehaviour
     public float volumeB;
     void Start()
     {
-        // A missing key reads as 0, so on first run both sliders start at zero.
+        // A missing key reads as 1, so on first run both sliders start at full volume.
         volumeSlider.GetComponent<Slider>().value =
-            PlayerPrefs.GetFloat("volume");
+            PlayerPrefs.GetFloat("volume", 1);
         volumeSliderB.GetComponent<Slider>().value =
-            PlayerPrefs.GetFloat("volumeB");
+            PlayerPrefs.GetFloat("volumeB", 1);
     }
     void Update()
     {

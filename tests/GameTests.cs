@@ -296,6 +296,8 @@ public class GameTests
     {
         string prefs = Load(1);
         Engine.Wait(0.1f);
+        Assert.Equal(1f, Get<AudioSource>("hurt1").volume);
+        Assert.Equal(1f, Get<AudioSource>("button1").volume);
         Get<Slider>("Volume").value = 0.4f;
         Get<Slider>("Volume B").value = 0.7f;
         Engine.Frame();

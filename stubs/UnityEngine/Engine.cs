@@ -289,9 +289,13 @@ namespace UnityEngine
             }
         }
 
-        public static float GetFloat(string key)
+        public static float GetFloat(string key, float defaultValue = 0)
         {
             float value;
+            if (!HasKey(key))
+            {
+                return defaultValue;
+            }
             float.TryParse(Get(key), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
             return value;
         }
