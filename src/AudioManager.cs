@@ -119,17 +119,17 @@ public class AudioManager : MonoBehaviour
     public void ExplosionSound()
     {
         // Yields 1 to 3, matching the three explosion sources.
-        int hurtSoundIndex = Random.Range(1, 4);
+        int explosionSoundIndex = Random.Range(1, 4);
 
-        if (hurtSoundIndex == 1)
+        if (explosionSoundIndex == 1)
         {
             explosion1.Play();
         }
-        if (hurtSoundIndex == 2)
+        if (explosionSoundIndex == 2)
         {
             explosion2.Play();
         }
-        if (hurtSoundIndex == 3)
+        if (explosionSoundIndex == 3)
         {
             explosion3.Play();
         }
@@ -139,17 +139,17 @@ public class AudioManager : MonoBehaviour
     public void BulletSound()
     {
         // Yields 1 to 3, matching the three shot sources.
-        int hurtSoundIndex = Random.Range(1, 4);
+        int bulletSoundIndex = Random.Range(1, 4);
 
-        if (hurtSoundIndex == 1)
+        if (bulletSoundIndex == 1)
         {
             bullet1.Play();
         }
-        if (hurtSoundIndex == 2)
+        if (bulletSoundIndex == 2)
         {
             bullet2.Play();
         }
-        if (hurtSoundIndex == 3)
+        if (bulletSoundIndex == 3)
         {
             bullet3.Play();
         }
