@@ -9,11 +9,11 @@ public class UIFade : MonoBehaviour
 
 	public string str;
 
-	bool yes;
+	bool fading;
 
 	public void Fade ()
 	{
-		yes = true;
+		fading = true;
 	}
 
 	void Update ()
@@ -25,7 +25,7 @@ public class UIFade : MonoBehaviour
 		}
 		catch {
 		}
-		if (yes) {
+		if (fading) {
 			// Falls by 0.5 per second, so alpha 1 reaches 0 in two seconds.
 			UIGroup.alpha -= Time.deltaTime / 2f;
 		}
