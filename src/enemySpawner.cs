@@ -157,56 +157,56 @@ public class enemySpawner : MonoBehaviour
     private void left(int one, int two, int three, int four, int five, int six, int seven, int eight)
     {
         // Counts the enemies actually spawned in this wave, 0 to 8, for the refill check below.
-        int a = 0;
+        int spawned = 0;
         if (one == 1)
         {
             // Each slot uses its child's world position and rotation, so moving or turning a child
             // in the scene moves that spawn point. Child indices follow the hierarchy order under
             // the edge object.
             Instantiate(Enemy1Fab, GameObject.Find("Left").transform.GetChild(0).transform.position, GameObject.Find("Left").transform.GetChild(0).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (two == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Left").transform.GetChild(1).transform.position, GameObject.Find("Left").transform.GetChild(1).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (three == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Left").transform.GetChild(2).transform.position, GameObject.Find("Left").transform.GetChild(2).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (four == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Left").transform.GetChild(3).transform.position, GameObject.Find("Left").transform.GetChild(3).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (five == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Left").transform.GetChild(4).transform.position, GameObject.Find("Left").transform.GetChild(4).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (six == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Left").transform.GetChild(5).transform.position, GameObject.Find("Left").transform.GetChild(5).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (seven == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Left").transform.GetChild(6).transform.position, GameObject.Find("Left").transform.GetChild(6).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (eight == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Left").transform.GetChild(7).transform.position, GameObject.Find("Left").transform.GetChild(7).transform.rotation);
-            a++;
+            spawned++;
         }
 
         // The refill rule: when fewer enemies were spawned than the player's current health, every
@@ -214,7 +214,7 @@ public class enemySpawner : MonoBehaviour
         // example, health 5 and a wave of 3 gives 3 < 5, so the scene is cleared and 8 enemies
         // appear. Health 3 and a wave of 3 keeps the 3. A wave of 0 always refills while health is
         // above 0.
-        if (a < GameObject.Find("PlayerObj").GetComponent<Player>().health)
+        if (spawned < GameObject.Find("PlayerObj").GetComponent<Player>().health)
         {
             // The tag search covers the whole scene, so enemies from every edge are removed, not
             // just this one. It runs after the wave above was instantiated, so any just-spawned
@@ -242,56 +242,56 @@ public class enemySpawner : MonoBehaviour
     /// </summary>
     private void right(int one, int two, int three, int four, int five, int six, int seven, int eight)
     {
-        int a = 0;
+        int spawned = 0;
         if (one == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Right").transform.GetChild(0).transform.position, GameObject.Find("Right").transform.GetChild(0).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (two == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Right").transform.GetChild(1).transform.position, GameObject.Find("Right").transform.GetChild(1).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (three == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Right").transform.GetChild(2).transform.position, GameObject.Find("Right").transform.GetChild(2).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (four == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Right").transform.GetChild(3).transform.position, GameObject.Find("Right").transform.GetChild(3).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (five == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Right").transform.GetChild(4).transform.position, GameObject.Find("Right").transform.GetChild(4).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (six == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Right").transform.GetChild(5).transform.position, GameObject.Find("Right").transform.GetChild(5).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (seven == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Right").transform.GetChild(6).transform.position, GameObject.Find("Right").transform.GetChild(6).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (eight == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Right").transform.GetChild(7).transform.position, GameObject.Find("Right").transform.GetChild(7).transform.rotation);
-            a++;
+            spawned++;
         }
 
-        if (a < GameObject.Find("PlayerObj").GetComponent<Player>().health)
+        if (spawned < GameObject.Find("PlayerObj").GetComponent<Player>().health)
         {
             foreach (GameObject g in GameObject.FindGameObjectsWithTag("Enemy"))
             {
@@ -313,56 +313,56 @@ public class enemySpawner : MonoBehaviour
     /// </summary>
     private void top(int one, int two, int three, int four, int five, int six, int seven, int eight)
     {
-        int a = 0;
+        int spawned = 0;
         if (one == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Top").transform.GetChild(0).transform.position, GameObject.Find("Top").transform.GetChild(0).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (two == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Top").transform.GetChild(1).transform.position, GameObject.Find("Top").transform.GetChild(1).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (three == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Top").transform.GetChild(2).transform.position, GameObject.Find("Top").transform.GetChild(2).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (four == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Top").transform.GetChild(3).transform.position, GameObject.Find("Top").transform.GetChild(3).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (five == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Top").transform.GetChild(4).transform.position, GameObject.Find("Top").transform.GetChild(4).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (six == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Top").transform.GetChild(5).transform.position, GameObject.Find("Top").transform.GetChild(5).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (seven == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Top").transform.GetChild(6).transform.position, GameObject.Find("Top").transform.GetChild(6).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (eight == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Top").transform.GetChild(7).transform.position, GameObject.Find("Top").transform.GetChild(7).transform.rotation);
-            a++;
+            spawned++;
         }
 
-        if (a < GameObject.Find("PlayerObj").GetComponent<Player>().health)
+        if (spawned < GameObject.Find("PlayerObj").GetComponent<Player>().health)
         {
             foreach (GameObject g in GameObject.FindGameObjectsWithTag("Enemy"))
             {
@@ -384,56 +384,56 @@ public class enemySpawner : MonoBehaviour
     /// </summary>
     private void bottom(int one, int two, int three, int four, int five, int six, int seven, int eight)
     {
-        int a = 0;
+        int spawned = 0;
         if (one == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Bottom").transform.GetChild(0).transform.position, GameObject.Find("Bottom").transform.GetChild(0).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (two == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Bottom").transform.GetChild(1).transform.position, GameObject.Find("Bottom").transform.GetChild(1).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (three == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Bottom").transform.GetChild(2).transform.position, GameObject.Find("Bottom").transform.GetChild(2).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (four == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Bottom").transform.GetChild(3).transform.position, GameObject.Find("Bottom").transform.GetChild(3).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (five == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Bottom").transform.GetChild(4).transform.position, GameObject.Find("Bottom").transform.GetChild(4).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (six == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Bottom").transform.GetChild(5).transform.position, GameObject.Find("Bottom").transform.GetChild(5).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (seven == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Bottom").transform.GetChild(6).transform.position, GameObject.Find("Bottom").transform.GetChild(6).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (eight == 1)
         {
             Instantiate(Enemy1Fab, GameObject.Find("Bottom").transform.GetChild(7).transform.position, GameObject.Find("Bottom").transform.GetChild(7).transform.rotation);
-            a++;
+            spawned++;
         }
 
-        if (a < GameObject.Find("PlayerObj").GetComponent<Player>().health)
+        if (spawned < GameObject.Find("PlayerObj").GetComponent<Player>().health)
         {
             foreach (GameObject g in GameObject.FindGameObjectsWithTag("Enemy"))
             {
@@ -456,56 +456,56 @@ public class enemySpawner : MonoBehaviour
     /// </summary>
     private void hleft(int one, int two, int three, int four, int five, int six, int seven, int eight)
     {
-        int a = 0;
+        int spawned = 0;
         if (one == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Left").transform.GetChild(0).transform.position, GameObject.Find("Left").transform.GetChild(0).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (two == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Left").transform.GetChild(1).transform.position, GameObject.Find("Left").transform.GetChild(1).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (three == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Left").transform.GetChild(2).transform.position, GameObject.Find("Left").transform.GetChild(2).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (four == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Left").transform.GetChild(3).transform.position, GameObject.Find("Left").transform.GetChild(3).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (five == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Left").transform.GetChild(4).transform.position, GameObject.Find("Left").transform.GetChild(4).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (six == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Left").transform.GetChild(5).transform.position, GameObject.Find("Left").transform.GetChild(5).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (seven == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Left").transform.GetChild(6).transform.position, GameObject.Find("Left").transform.GetChild(6).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (eight == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Left").transform.GetChild(7).transform.position, GameObject.Find("Left").transform.GetChild(7).transform.rotation);
-            a++;
+            spawned++;
         }
 
-        if (a < GameObject.Find("PlayerObj").GetComponent<Player>().health)
+        if (spawned < GameObject.Find("PlayerObj").GetComponent<Player>().health)
         {
             foreach (GameObject g in GameObject.FindGameObjectsWithTag("Enemy"))
             {
@@ -529,56 +529,56 @@ public class enemySpawner : MonoBehaviour
     /// </summary>
     private void hright(int one, int two, int three, int four, int five, int six, int seven, int eight)
     {
-        int a = 0;
+        int spawned = 0;
         if (one == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Right").transform.GetChild(0).transform.position, GameObject.Find("Right").transform.GetChild(0).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (two == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Right").transform.GetChild(1).transform.position, GameObject.Find("Right").transform.GetChild(1).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (three == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Right").transform.GetChild(2).transform.position, GameObject.Find("Right").transform.GetChild(2).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (four == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Right").transform.GetChild(3).transform.position, GameObject.Find("Right").transform.GetChild(3).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (five == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Right").transform.GetChild(4).transform.position, GameObject.Find("Right").transform.GetChild(4).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (six == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Right").transform.GetChild(5).transform.position, GameObject.Find("Right").transform.GetChild(5).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (seven == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Right").transform.GetChild(6).transform.position, GameObject.Find("Right").transform.GetChild(6).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (eight == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Right").transform.GetChild(7).transform.position, GameObject.Find("Right").transform.GetChild(7).transform.rotation);
-            a++;
+            spawned++;
         }
 
-        if (a < GameObject.Find("PlayerObj").GetComponent<Player>().health)
+        if (spawned < GameObject.Find("PlayerObj").GetComponent<Player>().health)
         {
             foreach (GameObject g in GameObject.FindGameObjectsWithTag("Enemy"))
             {
@@ -600,56 +600,56 @@ public class enemySpawner : MonoBehaviour
     /// </summary>
     private void htop(int one, int two, int three, int four, int five, int six, int seven, int eight)
     {
-        int a = 0;
+        int spawned = 0;
         if (one == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Top").transform.GetChild(0).transform.position, GameObject.Find("Top").transform.GetChild(0).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (two == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Top").transform.GetChild(1).transform.position, GameObject.Find("Top").transform.GetChild(1).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (three == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Top").transform.GetChild(2).transform.position, GameObject.Find("Top").transform.GetChild(2).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (four == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Top").transform.GetChild(3).transform.position, GameObject.Find("Top").transform.GetChild(3).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (five == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Top").transform.GetChild(4).transform.position, GameObject.Find("Top").transform.GetChild(4).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (six == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Top").transform.GetChild(5).transform.position, GameObject.Find("Top").transform.GetChild(5).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (seven == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Top").transform.GetChild(6).transform.position, GameObject.Find("Top").transform.GetChild(6).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (eight == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Top").transform.GetChild(7).transform.position, GameObject.Find("Top").transform.GetChild(7).transform.rotation);
-            a++;
+            spawned++;
         }
 
-        if (a < GameObject.Find("PlayerObj").GetComponent<Player>().health)
+        if (spawned < GameObject.Find("PlayerObj").GetComponent<Player>().health)
         {
             foreach (GameObject g in GameObject.FindGameObjectsWithTag("Enemy"))
             {
@@ -671,56 +671,56 @@ public class enemySpawner : MonoBehaviour
     /// </summary>
     private void hbottom(int one, int two, int three, int four, int five, int six, int seven, int eight)
     {
-        int a = 0;
+        int spawned = 0;
         if (one == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Bottom").transform.GetChild(0).transform.position, GameObject.Find("Bottom").transform.GetChild(0).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (two == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Bottom").transform.GetChild(1).transform.position, GameObject.Find("Bottom").transform.GetChild(1).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (three == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Bottom").transform.GetChild(2).transform.position, GameObject.Find("Bottom").transform.GetChild(2).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (four == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Bottom").transform.GetChild(3).transform.position, GameObject.Find("Bottom").transform.GetChild(3).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (five == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Bottom").transform.GetChild(4).transform.position, GameObject.Find("Bottom").transform.GetChild(4).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (six == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Bottom").transform.GetChild(5).transform.position, GameObject.Find("Bottom").transform.GetChild(5).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (seven == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Bottom").transform.GetChild(6).transform.position, GameObject.Find("Bottom").transform.GetChild(6).transform.rotation);
-            a++;
+            spawned++;
         }
 
         if (eight == 1)
         {
             Instantiate(Enemy2Fab, GameObject.Find("Bottom").transform.GetChild(7).transform.position, GameObject.Find("Bottom").transform.GetChild(7).transform.rotation);
-            a++;
+            spawned++;
         }
 
-        if (a < GameObject.Find("PlayerObj").GetComponent<Player>().health)
+        if (spawned < GameObject.Find("PlayerObj").GetComponent<Player>().health)
         {
             foreach (GameObject g in GameObject.FindGameObjectsWithTag("Enemy"))
             {
